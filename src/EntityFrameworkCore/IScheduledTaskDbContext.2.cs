@@ -1,0 +1,20 @@
+using Microsoft.EntityFrameworkCore;
+using Volo.Abp.Data;
+using Volo.Abp.EntityFrameworkCore;
+using QuaviNia.XTime.ScheduledTask.BackGroundTask;
+
+namespace QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
+
+/// <summary>
+/// Repositories depend on this interface, so it repeats the connection string name to resolve the
+/// same database.
+/// </summary>
+[ConnectionStringName(ScheduledTaskDbProperties.ConnectionStringName)]
+public interface IScheduledTaskDbContext : IEfCoreDbContext
+{
+    DbSet<TaskGroups> TaskGroups { get; set; }
+    DbSet<Tasks> Tasks { get; set; }
+    DbSet<TasksLogs> TasksLogs { get; set; }
+    DbSet<Jobs> Jobs { get; set; }
+
+}
