@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
+{
+    public interface IJobsRepository : IRepository<Jobs, Guid>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+using Volo.Abp.Domain.Entities;
+
+namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
+{
+    public class Jobs : Entity<Guid>
+    {
+    }
+}
