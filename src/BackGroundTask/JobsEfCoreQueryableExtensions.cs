@@ -11,8 +11,15 @@ using QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
 {
+    /// <summary>
+    /// Extension methods used by JobsRepository to shape the details query.
+    /// </summary>
     public static class JobsEfCoreQueryableExtensions
     {
+        /// <summary>
+        /// Returns the query unchanged whether include is true or false, so no related data is
+        /// eager loaded.
+        /// </summary>
         public static IQueryable<Jobs> IncludeDetails(this IQueryable<Jobs> queryable, bool include = true)
         {
             if (!include)

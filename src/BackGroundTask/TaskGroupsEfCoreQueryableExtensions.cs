@@ -11,8 +11,15 @@ using QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
 {
+    /// <summary>
+    /// Extension methods used by TaskGroupsRepository to shape its details query.
+    /// </summary>
     public static class TaskGroupsEfCoreQueryableExtensions
     {
+        /// <summary>
+        /// Both paths return the same query, so a task group is always loaded without any related
+        /// rows.
+        /// </summary>
         public static IQueryable<TaskGroups> IncludeDetails(this IQueryable<TaskGroups> queryable, bool include = true)
         {
             if (!include)

@@ -11,8 +11,15 @@ using QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
 {
+    /// <summary>
+    /// Extension methods used by TaskLogsRepository to shape its details query.
+    /// </summary>
     public static class TaskLogsEfCoreQueryableExtensions
     {
+        /// <summary>
+        /// Returns the query untouched on both branches, so log rows come back without any related
+        /// entities.
+        /// </summary>
         public static IQueryable<TaskLogs> IncludeDetails(this IQueryable<TaskLogs> queryable, bool include = true)
         {
             if (!include)

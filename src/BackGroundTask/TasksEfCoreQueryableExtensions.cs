@@ -11,8 +11,15 @@ using QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.ScheduledTask.BackGroundTask
 {
+    /// <summary>
+    /// Extension methods used by TasksRepository to shape its details query.
+    /// </summary>
     public static class TasksEfCoreQueryableExtensions
     {
+        /// <summary>
+        /// Hands back the input query as it is, so include=false and include=true give identical
+        /// SQL.
+        /// </summary>
         public static IQueryable<Tasks> IncludeDetails(this IQueryable<Tasks> queryable, bool include = true)
         {
             if (!include)

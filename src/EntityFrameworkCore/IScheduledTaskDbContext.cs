@@ -9,6 +9,10 @@ using QuaviNia.XTime.ScheduledTask.BackGroundTask;
 
 namespace QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
+/// <summary>
+/// Repositories depend on this interface, so it repeats the connection string name to resolve the
+/// same database.
+/// </summary>
 [ConnectionStringName(ScheduledTaskDbProperties.ConnectionStringName)]
 public interface IScheduledTaskDbContext : IEfCoreDbContext
 {

@@ -7,9 +7,14 @@ using Volo.Abp.Data;
 using Volo.Abp.EntityFrameworkCore;
 using QuaviNia.XTime.ScheduledTask.BackGroundTask;
 using QuaviNia.XTime.Module.EntityFrameworkCore;
+using QuaviNia.XTime.Site.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
+/// <summary>
+/// Resolves the connection string by this name, so the module's tables can live in a separate
+/// database from the host's.
+/// </summary>
 [ConnectionStringName(ScheduledTaskDbProperties.ConnectionStringName)]
 public class ScheduledTaskDbContext : AbpDbContext<ScheduledTaskDbContext>, IScheduledTaskDbContext
 {
@@ -24,6 +29,10 @@ public class ScheduledTaskDbContext : AbpDbContext<ScheduledTaskDbContext>, ISch
 
     }
 
+    /// <summary>
+    /// Base configuration runs first so that the ABP conventions are in place before the module
+    /// mappings below are applied.
+    /// </summary>
     protected override void OnModelCreating(ModelBuilder builder)
     {
         // Runs first so ABP's base conventions are in place before the module mappings below add
@@ -32,6 +41,9 @@ public class ScheduledTaskDbContext : AbpDbContext<ScheduledTaskDbContext>, ISch
 
         /* Include modules to your migration db context */
         builder.ConfigureScheduledTask();
+        // Site and module tables are mapped into this same context, so migrations for it also
+        // include their tables.
+        builder.ConfigureSite();
         builder.ConfigureModule();
     }
 }

@@ -13,6 +13,10 @@ namespace QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
 public static class ScheduledTaskDbContextModelCreatingExtensions
 {
+    /// <summary>
+    /// Maps the four scheduled-task entities to prefixed tables in the module schema, each keyed on
+    /// its Id.
+    /// </summary>
     public static void ConfigureScheduledTask(this ModelBuilder builder)
     {
         Check.NotNull(builder, nameof(builder));
@@ -61,6 +65,8 @@ public static class ScheduledTaskDbContextModelCreatingExtensions
         //Jobs
         builder.Entity<Jobs>(b =>
         {
+            // Adds a database comment on this table marking jobs as shared across the whole
+            // platform, with no split by tenant.
             //Configure table & schema name
             b.ToTable(ScheduledTaskDbProperties.DbTablePrefix + "Jobs", ScheduledTaskDbProperties.DbSchema, table => table.HasComment("工作项，全平台共用。不区分租户"));
 

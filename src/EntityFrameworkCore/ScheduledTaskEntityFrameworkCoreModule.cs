@@ -8,13 +8,18 @@ using Volo.Abp.EntityFrameworkCore;
 using Volo.Abp.Modularity;
 using QuaviNia.XTime.ScheduledTask.BackGroundTask;
 using QuaviNia.XTime.Module.EntityFrameworkCore;
+using QuaviNia.XTime.Site.EntityFrameworkCore;
 
 namespace QuaviNia.XTime.ScheduledTask.EntityFrameworkCore;
 
+/// <summary>
+/// The site EF Core module must load first because the context calls its ConfigureSite mapping.
+/// </summary>
 [DependsOn(
     typeof(ScheduledTaskDomainModule),
     typeof(AbpEntityFrameworkCoreModule),
-    typeof(ModuleEntityFrameworkCoreModule)
+    typeof(ModuleEntityFrameworkCoreModule),
+    typeof(SiteEntityFrameworkCoreModule)
 )]
 public class ScheduledTaskEntityFrameworkCoreModule : AbpModule
 {
